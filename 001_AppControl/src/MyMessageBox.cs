@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
+using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
+using DialogResult = System.Windows.Forms.DialogResult;
+
+namespace AppControl
+{
+    public class MyMessageBox
+    {
+        public static DialogResult Show(string title, string text, MessageBoxButtons button, MessageBoxIcon icon)
+        {
+            FrmMessageBox msgbox = new FrmMessageBox(title, text, button, icon);
+
+            // Blocks until the dialog closes, so the result read next is the user's final choice.
+            msgbox.ShowDialog();
+            // Returns the form's DialogResult rather than ShowDialog's return value.
+            return msgbox.DialogResult;
+        }
+    }
+}
