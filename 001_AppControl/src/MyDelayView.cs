@@ -483,26 +483,7 @@ namespace AppControl
         }
         public void SetLableText(string NameAndTexts)
         {
-            try
-            {
-                // Null or empty input is ignored and entries without '|' are skipped. Names are
-                // searched in all nested child controls, text after a second '|' is dropped, and
-                // any exception is swallowed.
-                if (string.IsNullOrEmpty(NameAndTexts)) return;
-                string[] SigleText = NameAndTexts.Split(';');
-                foreach (string Text in SigleText)
-                {
-                    string[] NandT = Text.Split('|');
-                    if (NandT.Length < 2) continue;
-                    System.Windows.Forms.Control[] cont = this.Controls.Find(NandT[0], true);
-                    if (cont.Length == 0) continue;
-                    if (!(cont[0] is Label)) continue;
-                    ((Label)cont[0]).Text = NandT[1];
-                }
-            }
-            catch
-            {
-            }
+            ControlMess.SetLableText(this, NameAndTexts);
         }
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -614,27 +595,35 @@ namespace AppControl
         /// </summary>
         private float GetValidValue(float oldVal, string symbol)
         {
+            return GetValidValue(oldVal, symbol, _fs, StepValue);
+        }
+
+        /// <summary>
+        /// GetValidValue for a given sampling frequency fs and step.
+        /// </summary>
+        public static float GetValidValue(float oldVal, string symbol, float fs, float step)
+        {
             float newVal;
             while (true)
             {
                 // Fs is multiplied in and then divided back out, so newVal is oldVal rounded to
                 // two decimals apart from float error; e.g. 1.234 at Fs 48 gives 59.232, then
                 // 5923.2 / 48 = 123.4, rounded to 123, so 1.23.
-                float valfs = oldVal * _fs;
-                newVal = Convert.ToSingle(Math.Round(valfs * 100 / _fs) / 100);
-                float tmpV1 = Convert.ToSingle(Math.Round(oldVal - StepValue, 2));
-                float tmpV2 = Convert.ToSingle(Math.Round(oldVal + StepValue, 2));
+                float valfs = oldVal * fs;
+                newVal = Convert.ToSingle(Math.Round(valfs * 100 / fs) / 100);
+                float tmpV1 = Convert.ToSingle(Math.Round(oldVal - step, 2));
+                float tmpV2 = Convert.ToSingle(Math.Round(oldVal + step, 2));
                 if (newVal != tmpV1 && newVal != tmpV2)
                 {
                     break;
                 }
                 if (symbol == "+")
                 {
-                    oldVal = oldVal + StepValue;
+                    oldVal = oldVal + step;
                 }
                 else
                 {
-                    oldVal = oldVal - StepValue;
+                    oldVal = oldVal - step;
                     // The downward search stops before going negative and returns the value
                     // rounded from the last non-negative oldVal.
                     if (oldVal < 0)

@@ -195,9 +195,9 @@ namespace AppClient
 
         private void pBox_Paint(object sender, PaintEventArgs e)
         {
-            // The light buttons are child controls rebuilt on every paint. Clearing them first
-            // keeps them from piling up on each repaint.
-            pBox.Controls.Clear();
+            // The light buttons are child controls. Adding or removing them paints pBox again, so
+            // they are added on the first paint only.
+            bool addLights = pBox.Controls.Count == 0;
             Graphics g = e.Graphics;
             Color c = ControlMess.AppColor;
             // The width is split into Count + 1 columns, with one vertical line per input.
@@ -220,7 +220,7 @@ namespace AppClient
                 lb.Enabled = false;
                 // The green dot marks where an input's row meets its own vertical line.
                 lb.Location = new Point(xz * i - lbsz / 2, ctr.Top + ctr.Height / 2 - lbsz / 2);
-                pBox.Controls.Add(lb);
+                if (addLights) pBox.Controls.Add(lb);
                 g.DrawLine(new Pen(Color.FromArgb(153, 153, 153), 2), 0, ctr.Top + ctr.Height / 2, xz * i, ctr.Top + ctr.Height / 2);
             }
             lbsz = 12;
@@ -261,7 +261,7 @@ namespace AppClient
                     lb.Enabled = false;
                     // Each blue dot is placed at the routed input's column on the output's row.
                     lb.Location = new Point(xz * (index + 1) - lbsz / 2, ctr.Top + ctr.Height / 2 - lbsz / 2);
-                    pBox.Controls.Add(lb);
+                    if (addLights) pBox.Controls.Add(lb);
                 }
 
                 g.DrawLine(new Pen(Color.FromArgb(153, 153, 153), 2), (maxindex + 1) * xz, ctr.Top + ctr.Height / 2, pBox.Width, ctr.Top + ctr.Height / 2);

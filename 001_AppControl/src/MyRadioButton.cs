@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace AppControl
+{
+    /// <summary>
+    /// 单选按钮
+    /// </summary>
+    public class MyRadioButton : RadioButton
+    {
+    }
+}
