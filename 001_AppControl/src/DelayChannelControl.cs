@@ -85,42 +85,4 @@ namespace AppControl
             if (ByPassButtonClick != null) ByPassButtonClick(this, e);
         }
     }
-
-    /// <summary>
-    /// 输入通道的延时行
-    /// </summary>
-    public class InDelayControl : DelayChannelControl
-    {
-        public InDelayControl() : base(330)
-        {
-        }
-
-        /// <summary>
-        /// 输入通道名
-        /// </summary>
-        public string InputText
-        {
-            get { return this.Text; }
-            set { this.Text = value; }
-        }
-    }
-
-    /// <summary>
-    /// 输出通道的延时行
-    /// </summary>
-    public class OutDelayControl : DelayChannelControl
-    {
-        public OutDelayControl() : base(355)
-        {
-        }
-
-        /// <summary>
-        /// 输出通道名
-        /// </summary>
-        public string OutputText
-        {
-            get { return this.Text; }
-            set { this.Text = value; }
-        }
-    }
 }

@@ -112,7 +112,6 @@ namespace AppControl
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmMessageBox";
-            this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.ResumeLayout(false);
