@@ -51,6 +51,7 @@ namespace AppClient.Tests
             for (int i = 0; i < 25; i++) up.PerformClick();
             Assert.Equal(20f, mess.DelayList["In2"].Delay.Time);
             Assert.Equal(0f, mess.DelayList["Out1"].Delay.Time);
+            Assert.False(TestUi.Find<OutDelayControl>(frm, "Out3").ReadOnly);
             frm.Close();
         }
 

@@ -28,7 +28,6 @@ namespace AppControl
             this.chk_Bypass.TextAlign = ContentAlignment.MiddleCenter;
             this.chk_Bypass.Click += new EventHandler(chk_Bypass_Click);
             this.Controls.Add(this.chk_Bypass);
-            this.ReadOnly = true;
             HookClick(this);
         }
 

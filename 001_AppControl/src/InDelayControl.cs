@@ -7,6 +7,7 @@ namespace AppControl
     {
         public InDelayControl() : base(330)
         {
+            this.ReadOnly = true;
         }
 
         /// <summary>
