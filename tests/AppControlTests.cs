@@ -45,6 +45,7 @@ namespace AppClient.Tests
             TestUi.Enter(cm, "68");
             Assert.Equal(2f, view.Value);
             Assert.Equal("2.00ms", ms.Text);
+            Assert.Equal(2, changed);
 
             TestUi.Enter(ms, "50");
             Assert.Equal(20f, view.Value);
@@ -52,7 +53,7 @@ namespace AppClient.Tests
 
             view.Value = 3;
             TestUi.Raise(ms, "OnLostFocus", System.EventArgs.Empty);
-            Assert.Equal(2, changed);
+            Assert.Equal(3, changed);
         }
     }
 }

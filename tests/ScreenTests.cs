@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AppControl;
 using DevOperate;
@@ -32,6 +33,8 @@ namespace AppClient.Tests
             frm.Close();
             Assert.False(CSysMess.IsReadVu);
             Assert.True(screen.IsDisposed);
+            Delegate vu = (Delegate)typeof(DataReceive).GetField("DspVuEvents", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.True(vu == null || vu.GetInvocationList().All(h => h.Target != screen));
         }
 
         [Fact]
@@ -56,6 +59,31 @@ namespace AppClient.Tests
         }
 
         [Fact]
+        public void DelayDiagramPutsEachRouteOnItsOwnOutputRow()
+        {
+            FrmSingle frm = TestUi.Open(TestUi.Device("In1,In2", "Out1,Out10", "In1-Out1,In2-Out10", ""), "Delay");
+            Assert.True(TestUi.Pump(() => frm.Controls.Find("In2-Out10", true).Length == 1, 2000));
+            Assert.Empty(frm.Controls.Find("In2-Out1", true));
+            frm.Close();
+        }
+
+        [Fact]
+        public void GainGroupsMatchWholeNamesAndAnUnlinkedChangeResumesTheMeters()
+        {
+            DataRow dr = TestUi.Device("In1,In2,In10,In11,In3", "Out1", "In1-Out1", "In10,In11,;In1,In2,");
+            DevMess mess = (DevMess)dr["mess"];
+            FrmSingle frm = TestUi.Open(dr, "Gain");
+            TestUi.Find<Button>(TestUi.Find<MyNiceTextBar>(frm, "In1"), "btn_Up").PerformClick();
+            Assert.Equal(0.5f, mess.GainList["In2"].Gain.Value);
+            Assert.Equal(0f, mess.GainList["In11"].Gain.Value);
+            TestUi.Find<Button>(TestUi.Find<MyNiceTextBar>(frm, "In3"), "btn_Up").PerformClick();
+            Assert.False(CSysMess.IsReadVu);
+            Assert.True(TestUi.Pump(() => TestUi.Frames(dr).Contains("5 Gain In3 Value=0.5 Mute=False Phase=False"), 2000));
+            Assert.True(CSysMess.IsReadVu);
+            frm.Close();
+        }
+
+        [Fact]
         public void GainChangeMovesLinkedFadersAndTheTimerSendsTheGroup()
         {
             DataRow dr = Program.CreateDevice();
@@ -76,6 +104,7 @@ namespace AppClient.Tests
             DataRow dr = Program.CreateDevice();
             DevMess mess = (DevMess)dr["mess"];
             mess.NoiseGateList["In1"].RmsDrc.Thrd = 10;
+            foreach (DataRow row in ((DataTable)dr["defdt"]).Select("module='NG' and parmname in ('Ratio','Hold','Knee')")) row["enable"] = "T";
             FrmSingle frm = TestUi.Open(dr, "NoiseGate");
             Assert.Equal(0f, mess.NoiseGateList["In1"].RmsDrc.Thrd);
             Assert.Contains("5 NG In1 Thrd=0 Attack=10 Release=100 Ratio=1 Hold=10 Knee=0", TestUi.Frames(dr));
@@ -91,6 +120,11 @@ namespace AppClient.Tests
             TestUi.Enter(release, "1400");
             Assert.Equal(1000u, mess.NoiseGateList["In2"].RmsDrc.Release);
             Assert.True(TestUi.Pump(() => TestUi.Frames(dr).Last().StartsWith("5 NG In2 Thrd=-60 Attack=10 Release=1000"), 2000));
+
+            TestUi.Enter(TestUi.Find<MyUpDownText>(dc, "txt_Ratio"), "4");
+            TestUi.Enter(TestUi.Find<MyUpDownText>(dc, "txt_Hold"), "50");
+            TestUi.Enter(TestUi.Find<MyUpDownText>(dc, "txt_Knee"), "6");
+            Assert.True(TestUi.Pump(() => TestUi.Frames(dr).Last() == "5 NG In2 Thrd=-60 Attack=10 Release=1000 Ratio=4 Hold=50 Knee=6", 2000));
             frm.Close();
         }
     }

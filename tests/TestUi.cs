@@ -33,6 +33,22 @@ namespace AppClient.Tests
     /// </summary>
     public static class TestUi
     {
+        /// <summary>
+        /// The settings' device with other channels, routes and linked input groups.
+        /// </summary>
+        public static DataRow Device(string inputs, string outputs, string routes, string ingains)
+        {
+            DataRow dr = Program.CreateDevice();
+            List<string> ins = new List<string>(inputs.Split(','));
+            List<string> outs = new List<string>(outputs.Split(','));
+            dr["mess"] = new DevMess(ins, outs);
+            dr["inputlist"] = ins;
+            dr["outputlist"] = outs;
+            dr["routelist"] = new List<string>(routes.Split(','));
+            dr["ingains"] = ingains;
+            return dr;
+        }
+
         public static FrmSingle Open(DataRow dr, params string[] args)
         {
             FrmSingle frm = Program.CreateForm(dr, args);

@@ -510,6 +510,7 @@ namespace AppControl
                         break;
                 }
                 SizeF sizef = g.MeasureString(this.Text, _titleFont);
+                br.Dispose();
                 br = new SolidBrush(_titleForeColor);
                 // The title sits in a band 8 px in from each side, starting 2 px down; y marks its
                 // bottom so the separator is drawn just below it, or near the top when there is no
@@ -522,7 +523,10 @@ namespace AppControl
             {
                 y = y + 1f;
                 // The line uses the title colour when a title was drawn, otherwise ForeColor.
-                g.DrawLine(new Pen(br, 2f), 2, y, this.Width - 4, y);
+                using (Pen pen = new Pen(br, 2f))
+                {
+                    g.DrawLine(pen, 2, y, this.Width - 4, y);
+                }
             }
             if (this.BorderStyle == BorderStyle.Fixed3D)
             {
@@ -652,7 +656,7 @@ namespace AppControl
         #endregion
 
         /// <summary>
-        /// ValueChanged is raised only here, after Value has clamped and snapped the entry.
+        /// ValueChanged is raised after Value has clamped and snapped the entry.
         /// </summary>
         private void txt_Ms_ValueChanged(object sender, EventArgs e)
         {
@@ -669,13 +673,17 @@ namespace AppControl
         private void txt_Ft_ValueChanged(object sender, EventArgs e)
         {
             float cf=OtherToMs(txt_Ft.Value,txt_Ft.Unit);
+            float old = _value;
             Value = cf;
+            if (_value != old && ValueChanged != null) ValueChanged(this, e);
         }
 
         private void txt_Cm_ValueChanged(object sender, EventArgs e)
         {
             float cf = OtherToMs(txt_Cm.Value, txt_Cm.Unit);
+            float old = _value;
             Value = cf;
+            if (_value != old && ValueChanged != null) ValueChanged(this, e);
         }
 
     }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace AppClient
@@ -200,13 +201,14 @@ namespace AppClient
             bool addLights = pBox.Controls.Count == 0;
             Graphics g = e.Graphics;
             Color c = ControlMess.AppColor;
+            Pen pen = new Pen(Color.FromArgb(153, 153, 153), 2);
             // The width is split into Count + 1 columns, with one vertical line per input.
             // Example: 211 / (4 + 1) = 42, so the lines fall at x = 42, 84, 126 and 168.
             int xz = pBox.Width / (_inputlist.Count + 1);
 
             for (int i = 1; i <= _inputlist.Count; i++)
             {
-                g.DrawLine(new Pen(Color.FromArgb(153, 153, 153), 2), xz * i, offset_y, xz * i, offset_y + lineheight);
+                g.DrawLine(pen, xz * i, offset_y, xz * i, offset_y + lineheight);
             }
 
             int lbsz = 12;
@@ -220,8 +222,8 @@ namespace AppClient
                 lb.Enabled = false;
                 // The green dot marks where an input's row meets its own vertical line.
                 lb.Location = new Point(xz * i - lbsz / 2, ctr.Top + ctr.Height / 2 - lbsz / 2);
-                if (addLights) pBox.Controls.Add(lb);
-                g.DrawLine(new Pen(Color.FromArgb(153, 153, 153), 2), 0, ctr.Top + ctr.Height / 2, xz * i, ctr.Top + ctr.Height / 2);
+                if (addLights) pBox.Controls.Add(lb); else lb.Dispose();
+                g.DrawLine(pen, 0, ctr.Top + ctr.Height / 2, xz * i, ctr.Top + ctr.Height / 2);
             }
             lbsz = 12;
             for (int i = 1; i <= pnl_Out.Controls.Count; i++)
@@ -230,9 +232,9 @@ namespace AppClient
                 List<string> list = new List<string>();
                 foreach (string name in _routelist)
                 {
-                    // Route names are split on '-' and the first part is kept as the input name.
-                    // Matching on the output uses Contains, not equality.
-                    if (name.Contains(ctr.Name)) list.Add(name.Split('-')[0]);
+                    // Route names are split on '-': the second part must be this output, and the
+                    // first part is kept as the input name.
+                    if (name.Split('-')[1] == ctr.Name) list.Add(name.Split('-')[0]);
                 }
                 list.Sort();
 
@@ -261,11 +263,12 @@ namespace AppClient
                     lb.Enabled = false;
                     // Each blue dot is placed at the routed input's column on the output's row.
                     lb.Location = new Point(xz * (index + 1) - lbsz / 2, ctr.Top + ctr.Height / 2 - lbsz / 2);
-                    if (addLights) pBox.Controls.Add(lb);
+                    if (addLights) pBox.Controls.Add(lb); else lb.Dispose();
                 }
 
-                g.DrawLine(new Pen(Color.FromArgb(153, 153, 153), 2), (maxindex + 1) * xz, ctr.Top + ctr.Height / 2, pBox.Width, ctr.Top + ctr.Height / 2);
+                g.DrawLine(pen, (maxindex + 1) * xz, ctr.Top + ctr.Height / 2, pBox.Width, ctr.Top + ctr.Height / 2);
             }
+            pen.Dispose();
 
         }
 
@@ -345,7 +348,7 @@ namespace AppClient
                 InDelayControl idc = curr as InDelayControl;
 
                 //先判断是增加的值是否已经大于了最大值，如果大于按照最大值，否则设置成增加后的值。
-                float af = idc.Value + float.Parse(rb.Tag.ToString());
+                float af = idc.Value + float.Parse(rb.Tag.ToString(), CultureInfo.InvariantCulture);
 
                 // The increased value is clamped to MaxValue. Example: with max 100, value 99.5
                 // and step 1, the result is 100.
@@ -361,7 +364,7 @@ namespace AppClient
             else  //输出控件延时的控制
             {
                 OutDelayControl odc = curr as OutDelayControl;
-                float als = odc.Value + float.Parse(rb.Tag.ToString());
+                float als = odc.Value + float.Parse(rb.Tag.ToString(), CultureInfo.InvariantCulture);
          
                 if (als > odc.MaxValue)
                     odc.Value = odc.MaxValue;
@@ -417,7 +420,7 @@ namespace AppClient
             {
                 InDelayControl idc = curr as InDelayControl;
 
-                float af = idc.Value - float.Parse(rb.Tag.ToString());
+                float af = idc.Value - float.Parse(rb.Tag.ToString(), CultureInfo.InvariantCulture);
                 // The decreased value is clamped to MinValue, mirroring the Up handler.
                 if (af < idc.MinValue)
                     idc.Value = idc.MinValue;
@@ -431,7 +434,7 @@ namespace AppClient
             {
                 OutDelayControl odc = curr as OutDelayControl;
 
-                float als = odc.Value - float.Parse(rb.Tag.ToString());
+                float als = odc.Value - float.Parse(rb.Tag.ToString(), CultureInfo.InvariantCulture);
                 if (als < odc.MinValue)
                     odc.Value = odc.MinValue;
                 else

@@ -241,7 +241,7 @@ namespace AppClient
             string[] ary = null;
             foreach (string str in gainlist)
             {
-                if (str.Contains(dc.Name))
+                if (Array.IndexOf(str.TrimEnd(',').Split(','), dc.Name) >= 0)
                 {
                     ary = str.TrimEnd(',').Split(',');
                     break;
@@ -317,12 +317,13 @@ namespace AppClient
             string[] ary = null;
             foreach (string str in gainlist)
             {
-                if (str.Contains(tm.Channel))
+                if (Array.IndexOf(str.TrimEnd(',').Split(','), tm.Channel) >= 0)
                 {
                     ary = str.TrimEnd(',').Split(',');
                     break;
                 }
             }
+            CSysMess.IsReadVu = true;
             if (ary == null) return;
             foreach (string str in ary)
             {
@@ -331,7 +332,6 @@ namespace AppClient
                 }
                 else FrameBuild.BuildFrame(_dr, dm.GainList[str], 5, false);
             }
-            CSysMess.IsReadVu = true;
         }
 
         private void VuTm_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
@@ -349,6 +349,7 @@ namespace AppClient
         {
             this.VuTm.Enabled = false;
             this.VuTm.Dispose();
+            DataReceive.DspVuEvents -= new DataReceive.VuEvents(DspVuRefresh);
         }
     }
 }

@@ -194,6 +194,9 @@ namespace AppClient
             }
             devMess.NoiseGateList[dc.Name].RmsDrc.Attack = dc.AttackValue;
             devMess.NoiseGateList[dc.Name].RmsDrc.Release = dc.ReleaseValue;
+            devMess.NoiseGateList[dc.Name].RmsDrc.Ratio = dc.RatioValue;
+            devMess.NoiseGateList[dc.Name].RmsDrc.Hold = dc.HoldValue;
+            devMess.NoiseGateList[dc.Name].RmsDrc.Knee = dc.KneeValue;
             // The frame is sent when the timer elapses, not here. Only the channel set last before
             // then is sent.
             tm.Channel = dc.Name;
