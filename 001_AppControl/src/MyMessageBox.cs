@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
-using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
-using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace AppControl
 {

@@ -225,7 +225,6 @@ namespace AppClient
                 if (addLights) pBox.Controls.Add(lb); else lb.Dispose();
                 g.DrawLine(pen, 0, ctr.Top + ctr.Height / 2, xz * i, ctr.Top + ctr.Height / 2);
             }
-            lbsz = 12;
             for (int i = 1; i <= pnl_Out.Controls.Count; i++)
             {
                 Control ctr = pnl_Out.Controls[i - 1];

@@ -65,7 +65,7 @@ namespace AppClient
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(240)))), ((int)(((byte)(240)))), ((int)(((byte)(240)))));
+            this.BackColor = System.Drawing.Color.FromArgb(240, 240, 240);
             this.ClientSize = new System.Drawing.Size(1004, 575);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -250,10 +250,7 @@ namespace AppClient
             if (ary == null) return;
             foreach (string str in ary)
             {
-                if (str == dc.Name)
-                {
-                }
-                else
+                if (str != dc.Name)
                 {
                     dm.GainList[str].Gain.Value = dc.Value;
                     MyNiceTextBar tb = this.Controls[str] as MyNiceTextBar;
@@ -327,10 +324,7 @@ namespace AppClient
             if (ary == null) return;
             foreach (string str in ary)
             {
-                if (str == tm.Channel)
-                {
-                }
-                else FrameBuild.BuildFrame(_dr, dm.GainList[str], 5, false);
+                if (str != tm.Channel) FrameBuild.BuildFrame(_dr, dm.GainList[str], 5, false);
             }
         }
 

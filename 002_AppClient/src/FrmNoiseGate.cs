@@ -83,13 +83,13 @@ namespace AppClient
                 dc.AttackMinValue = uint.Parse(rows[0]["minvalue"].ToString());
                 dc.AttackValue = devMess.NoiseGateList[ch].RmsDrc.Attack;
                 // The control is shown only when the enable column is exactly "T".
-                dc.ShowAttack = rows[0]["enable"].ToString() == "T" ? true : false;
+                dc.ShowAttack = rows[0]["enable"].ToString() == "T";
 
                 rows = dt.Select(cmdtxt + " and parmname='Release'");
                 dc.ReleaseMaxValue = uint.Parse(rows[0]["maxvalue"].ToString());
                 dc.ReleaseMinValue = uint.Parse(rows[0]["minvalue"].ToString());
                 dc.ReleaseValue = devMess.NoiseGateList[ch].RmsDrc.Release;
-                dc.ShowRelease = rows[0]["enable"].ToString() == "T" ? true : false;
+                dc.ShowRelease = rows[0]["enable"].ToString() == "T";
                 string[] valu = rows[0]["fixedval"].ToString().Split(',');
                 dc.FixValues = CCommon.ToUInt32Array(valu);
 
@@ -97,19 +97,19 @@ namespace AppClient
                 dc.RatioMaxValue = float.Parse(rows[0]["maxvalue"].ToString());
                 dc.RatioMinValue = float.Parse(rows[0]["minvalue"].ToString());
                 dc.RatioValue = devMess.NoiseGateList[ch].RmsDrc.Ratio;
-                dc.ShowRatio = rows[0]["enable"].ToString() == "T" ? true : false;
+                dc.ShowRatio = rows[0]["enable"].ToString() == "T";
 
                 rows = dt.Select(cmdtxt + " and parmname='Hold'");
                 dc.HoldMaxValue = uint.Parse(rows[0]["maxvalue"].ToString());
                 dc.HoldMinValue = uint.Parse(rows[0]["minvalue"].ToString());
                 dc.HoldValue = devMess.NoiseGateList[ch].RmsDrc.Hold;
-                dc.ShowHold = rows[0]["enable"].ToString() == "T" ? true : false;
+                dc.ShowHold = rows[0]["enable"].ToString() == "T";
                 
                 rows = dt.Select(cmdtxt + " and parmname='Knee'");
                 dc.KneeMaxValue = uint.Parse(rows[0]["maxvalue"].ToString());
                 dc.KneeMinValue = uint.Parse(rows[0]["minvalue"].ToString());
                 dc.KneeValue = devMess.NoiseGateList[ch].RmsDrc.Knee;
-                dc.ShowKnee = rows[0]["enable"].ToString() == "T" ? true : false;
+                dc.ShowKnee = rows[0]["enable"].ToString() == "T";
                 
                 dc.IsByPass = Convert.ToBoolean(devMess.NgBypassList[ch].Bypass.BpValue);
 
