@@ -235,30 +235,29 @@ namespace AppControl
             set
             {
                 if (_value == value) return;
-                float oldValue = _value;
-                // oldValue holds the target clamped to MinValue..MaxValue, not the previous value.
+                float clampedValue;
                 if (value < _minValue)
                 {
-                    oldValue = _minValue;
+                    clampedValue = _minValue;
                 }
                 else if (value > _maxvalue)
                 {
-                    oldValue = _maxvalue;
+                    clampedValue = _maxvalue;
                 }
                 else
                 {
-                    oldValue = value;
+                    clampedValue = value;
                 }
-                float newValue=_value;
+                float newValue;
                 // Snapping searches in the direction of the change: downward for a decrease,
                 // upward otherwise.
-                if (oldValue < _value)
+                if (clampedValue < _value)
                 {
-                    newValue = GetValidValue(oldValue, "-");
+                    newValue = GetValidValue(clampedValue, "-");
                 }
                 else
                 {
-                    newValue = GetValidValue(oldValue, "+");
+                    newValue = GetValidValue(clampedValue, "+");
                 }
                 // With Places = 2 the format is "0.00", so 1.236 is stored as 1.24; ToString and
                 // Parse both use the current culture.
@@ -672,17 +671,17 @@ namespace AppControl
         /// </summary>
         private void txt_Ft_ValueChanged(object sender, EventArgs e)
         {
-            float cf=OtherToMs(txt_Ft.Value,txt_Ft.Unit);
+            float ms=OtherToMs(txt_Ft.Value,txt_Ft.Unit);
             float old = _value;
-            Value = cf;
+            Value = ms;
             if (_value != old && ValueChanged != null) ValueChanged(this, e);
         }
 
         private void txt_Cm_ValueChanged(object sender, EventArgs e)
         {
-            float cf = OtherToMs(txt_Cm.Value, txt_Cm.Unit);
+            float ms = OtherToMs(txt_Cm.Value, txt_Cm.Unit);
             float old = _value;
-            Value = cf;
+            Value = ms;
             if (_value != old && ValueChanged != null) ValueChanged(this, e);
         }
 

@@ -74,7 +74,7 @@ namespace AppClient
             int sz = 26;//控件的高度
 
             //决定偏移到多少
-            bool flag = false;//true:输入端 false：输出端
+            bool moreInputs = false;//true:输入端 false：输出端
             // The longer column is centred in its panel, and offset_y and lineheight come from it.
             // With 4 inputs, sz 26, oz 30 and a panel height of 560: offset_y = (560 - 56*4 +
             // 30)/2 = 183 and lineheight = 56*4 - 30 = 194.
@@ -82,13 +82,13 @@ namespace AppClient
             {
                 offset_y = (pnl_In.Height - (sz + oz) * _inputlist.Count + oz) / 2;
                 lineheight = (sz + oz) * _inputlist.Count - oz;
-                flag = true;
+                moreInputs = true;
             }
             else
             {
                 offset_y = (pnl_Out.Height - (sz + oz) * _outputlist.Count + oz) / 2;
                 lineheight = (sz + oz) * _outputlist.Count - oz;
-                flag = false;
+                moreInputs = false;
             }
 
             //增加最后一个的高度，至于array框
@@ -126,7 +126,7 @@ namespace AppClient
                     idc.Click += new EventHandler(c_Click);
                 }
 
-                if (flag==true)
+                if (moreInputs)
                 {
                     idc.Top = offset_y + (idc.Height + oz) * _inputlist.IndexOf(key);
                 }
@@ -162,7 +162,7 @@ namespace AppClient
                     odc.Fs = float.Parse(rows_output[0]["fixedval"].ToString());
                     odc.Value = msg.DelayList[key].Delay.Time;
 
-                if (flag==true)
+                if (moreInputs)
                 {
                     offset=(odc.Height+oz) - oz/2 - odc.Height/2;
                     odc.Top = offset_y +offset+ (odc.Height + oz) * _outputlist.IndexOf(key);
@@ -237,21 +237,21 @@ namespace AppClient
                 }
                 list.Sort();
 
-                // minInt starts at 100, so an input number must be below 100 to be picked. If an
-                // output has no routes, maxindex stays 0 and its line starts at the first column.
-                int maxindex = 0, minInt = 100;
+                // minInputNo starts at 100, so an input number must be below 100 to be picked. If an
+                // output has no routes, minIndex stays 0 and its line starts at the first column.
+                int minIndex = 0, minInputNo = 100;
 
                 for (int j = 1; j <= list.Count; j++)
                 {
                     // The number left after removing "In" decides which routed input is lowest.
                     // The output's horizontal line then starts at that input's column and runs to
                     // the right edge.
-                    int tmp = int.Parse(list[j - 1].Replace("In", ""));
+                    int inputNo = int.Parse(list[j - 1].Replace("In", ""));
                     int index = _inputlist.IndexOf(list[j - 1]);
-                    if (tmp < minInt)
+                    if (inputNo < minInputNo)
                     {
-                        minInt = tmp;
-                        maxindex = index;
+                        minInputNo = inputNo;
+                        minIndex = index;
                     }
 
                     MyLightButton lb = new MyLightButton();
@@ -265,7 +265,7 @@ namespace AppClient
                     if (addLights) pBox.Controls.Add(lb); else lb.Dispose();
                 }
 
-                g.DrawLine(pen, (maxindex + 1) * xz, ctr.Top + ctr.Height / 2, pBox.Width, ctr.Top + ctr.Height / 2);
+                g.DrawLine(pen, (minIndex + 1) * xz, ctr.Top + ctr.Height / 2, pBox.Width, ctr.Top + ctr.Height / 2);
             }
             pen.Dispose();
 
@@ -347,14 +347,14 @@ namespace AppClient
                 InDelayControl idc = curr as InDelayControl;
 
                 //先判断是增加的值是否已经大于了最大值，如果大于按照最大值，否则设置成增加后的值。
-                float af = idc.Value + float.Parse(rb.Tag.ToString(), CultureInfo.InvariantCulture);
+                float stepped = idc.Value + float.Parse(rb.Tag.ToString(), CultureInfo.InvariantCulture);
 
                 // The increased value is clamped to MaxValue. Example: with max 100, value 99.5
                 // and step 1, the result is 100.
-                if (af > idc.MaxValue)
+                if (stepped > idc.MaxValue)
                     idc.Value = idc.MaxValue;
                 else 
-                    idc.Value = af;
+                    idc.Value = stepped;
 
                 //命令构建和帧发送
                 msg.DelayList[idc.Name].Delay.Time = idc.Value;
@@ -363,12 +363,12 @@ namespace AppClient
             else  //输出控件延时的控制
             {
                 OutDelayControl odc = curr as OutDelayControl;
-                float als = odc.Value + float.Parse(rb.Tag.ToString(), CultureInfo.InvariantCulture);
+                float stepped = odc.Value + float.Parse(rb.Tag.ToString(), CultureInfo.InvariantCulture);
          
-                if (als > odc.MaxValue)
+                if (stepped > odc.MaxValue)
                     odc.Value = odc.MaxValue;
                 else
-                    odc.Value = als;
+                    odc.Value = stepped;
 
                 msg.DelayList[odc.Name].Delay.Time = odc.Value;
                 FrameBuild.BuildFrame(_dr, msg.DelayList[odc.Name], 5, false);
@@ -419,12 +419,12 @@ namespace AppClient
             {
                 InDelayControl idc = curr as InDelayControl;
 
-                float af = idc.Value - float.Parse(rb.Tag.ToString(), CultureInfo.InvariantCulture);
+                float stepped = idc.Value - float.Parse(rb.Tag.ToString(), CultureInfo.InvariantCulture);
                 // The decreased value is clamped to MinValue, mirroring the Up handler.
-                if (af < idc.MinValue)
+                if (stepped < idc.MinValue)
                     idc.Value = idc.MinValue;
                 else
-                    idc.Value = af;
+                    idc.Value = stepped;
 
                 msg.DelayList[idc.Name].Delay.Time = idc.Value;
                 FrameBuild.BuildFrame(_dr, msg.DelayList[idc.Name], 5, false);
@@ -433,11 +433,11 @@ namespace AppClient
             {
                 OutDelayControl odc = curr as OutDelayControl;
 
-                float als = odc.Value - float.Parse(rb.Tag.ToString(), CultureInfo.InvariantCulture);
-                if (als < odc.MinValue)
+                float stepped = odc.Value - float.Parse(rb.Tag.ToString(), CultureInfo.InvariantCulture);
+                if (stepped < odc.MinValue)
                     odc.Value = odc.MinValue;
                 else
-                    odc.Value = als;
+                    odc.Value = stepped;
 
                 msg.DelayList[odc.Name].Delay.Time = odc.Value;
                 FrameBuild.BuildFrame(_dr, msg.DelayList[odc.Name], 5, false);

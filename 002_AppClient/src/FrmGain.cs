@@ -14,7 +14,7 @@ namespace AppClient
         private MyTimer VuTm;
         private string _chn;
         private DataRow _dr = null;
-        private List<string> _effeclist;
+        private List<string> _chnlist;
 
         private string[] gainlist;
         /// <summary>
@@ -88,11 +88,11 @@ namespace AppClient
             _chn = chn;
             if (_chn.Contains("In"))
             {
-                _effeclist = (List<string>)dr["inputlist"];
+                _chnlist = (List<string>)dr["inputlist"];
             }
             else
             {
-                _effeclist = (List<string>)dr["outputlist"];
+                _chnlist = (List<string>)dr["outputlist"];
             }
             this.InitializeComponent();
             this.tm.Elapsed += new System.Timers.ElapsedEventHandler(this.tm_Elapsed);
@@ -122,11 +122,11 @@ namespace AppClient
         private void Initi()
         {
             DevMess dm = _dr["mess"] as DevMess;
-            DataTable dttmp = _dr["defdt"] as DataTable;
-            int n = 0; int xw = 10;
+            DataTable defdt = _dr["defdt"] as DataTable;
+            int n = 0; int gap = 10;
             foreach (string str in dm.GainList.Keys)
             {
-                if (!_effeclist.Contains(str))
+                if (!_chnlist.Contains(str))
                 {
                     continue;
                 }
@@ -153,7 +153,7 @@ namespace AppClient
                 tb.Height = AppCommon.CHeight ;
 
                 string filter = "module='GAIN' and chntype='" + chntype + "'";
-                DataRow[] drs = dttmp.Select(filter + " and parmname='Gain'");
+                DataRow[] drs = defdt.Select(filter + " and parmname='Gain'");
                 tb.MaxValue = float.Parse(drs[0]["maxvalue"].ToString());
                 tb.MinValue = float.Parse(drs[0]["minvalue"].ToString());
                 tb.Value = dm.GainList[str].Gain.Value;
@@ -165,8 +165,8 @@ namespace AppClient
                 }
                 tb.MuteValue = dm.GainList[str].Gain.Mute;
                 tb.PhaseValue = dm.GainList[str].Gain.Phase;
-                xw = (this.Width - tb.Width * _effeclist.Count) / (_effeclist.Count + 1);
-                tb.Left = 2 + xw + (tb.Width + xw) * n;
+                gap = (this.Width - tb.Width * _chnlist.Count) / (_chnlist.Count + 1);
+                tb.Left = 2 + gap + (tb.Width + gap) * n;
                 tb.Top = (this.Height - tb.Height) / 2;
                 if (str == _chn) tb.Activity = true;
                 tb.BarMouseUp += new System.Windows.Forms.MouseEventHandler(this.tb_BarMouseUp);

@@ -42,7 +42,7 @@ namespace AppClient
             DevMess devMess = _dr["mess"] as DevMess;
             DataTable dt = _dr["defdt"] as DataTable;
             int c = 0;
-            int rangle = 10;
+            int gap = 10;
             string label = AppCommon.GetText("C0049");
 
             // Only the device's noise-gate channels listed in the input list get a panel, and c
@@ -90,8 +90,8 @@ namespace AppClient
                 dc.ReleaseMinValue = uint.Parse(rows[0]["minvalue"].ToString());
                 dc.ReleaseValue = devMess.NoiseGateList[ch].RmsDrc.Release;
                 dc.ShowRelease = rows[0]["enable"].ToString() == "T";
-                string[] valu = rows[0]["fixedval"].ToString().Split(',');
-                dc.FixValues = CCommon.ToUInt32Array(valu);
+                string[] fixedValues = rows[0]["fixedval"].ToString().Split(',');
+                dc.FixValues = CCommon.ToUInt32Array(fixedValues);
 
                 rows = dt.Select(cmdtxt + " and parmname='Ratio'");
                 dc.RatioMaxValue = float.Parse(rows[0]["maxvalue"].ToString());
@@ -116,8 +116,8 @@ namespace AppClient
                 // The gap uses the input-list count, not the panels placed. For example, width
                 // 1000, panel width 200 and 3 inputs give (1000-600)/4 = 100, so the lefts are
                 // 102, 402 and 702.
-                rangle = (this.Width - dc.Width * _inlist.Count) / (_inlist.Count + 1);
-                dc.Left = 2 + rangle + (dc.Width + rangle) * c;
+                gap = (this.Width - dc.Width * _inlist.Count) / (_inlist.Count + 1);
+                dc.Left = 2 + gap + (dc.Width + gap) * c;
                 dc.Top = (this.Height - dc.Height) / 2;
 
                 if (ch == _chn) dc.Activity = true;
@@ -168,29 +168,29 @@ namespace AppClient
             devMess.NoiseGateList[dc.Name].RmsDrc.Thrd = dc.ThrdValue;
             if (dc.Logo == MyDrcControl.DrcLogo.Attack || dc.Logo == MyDrcControl.DrcLogo.Release)
             {
-                string t1 = "=";
-                string t2 = "=";
+                string attackSymbol = "=";
+                string releaseSymbol = "=";
                 // These comparisons must read the stored values before they are overwritten below.
                 // They give GetValidValue the direction of each change.
                 if (dc.AttackValue > devMess.NoiseGateList[dc.Name].RmsDrc.Attack)
                 {
-                    t1 = "+";
+                    attackSymbol = "+";
                 }
                 else if (dc.AttackValue < devMess.NoiseGateList[dc.Name].RmsDrc.Attack)
                 {
-                    t1 = "-";
+                    attackSymbol = "-";
                 }
                 if (dc.ReleaseValue > devMess.NoiseGateList[dc.Name].RmsDrc.Release)
                 {
-                    t2 = "+";
+                    releaseSymbol = "+";
                 }
                 else if (dc.ReleaseValue < devMess.NoiseGateList[dc.Name].RmsDrc.Release)
                 {
-                    t2 = "-";
+                    releaseSymbol = "-";
                 }
 
-                dc.AttackValue = (uint)DevHelper.GetValidValue(dc.AttackValue, t1);
-                dc.ReleaseValue = (uint)DevHelper.GetValidValue(dc.ReleaseValue, t2);
+                dc.AttackValue = (uint)DevHelper.GetValidValue(dc.AttackValue, attackSymbol);
+                dc.ReleaseValue = (uint)DevHelper.GetValidValue(dc.ReleaseValue, releaseSymbol);
             }
             devMess.NoiseGateList[dc.Name].RmsDrc.Attack = dc.AttackValue;
             devMess.NoiseGateList[dc.Name].RmsDrc.Release = dc.ReleaseValue;
