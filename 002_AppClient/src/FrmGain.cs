@@ -238,15 +238,7 @@ namespace AppClient
 
         private void SyncGains(MyNiceTextBar dc, DevMess dm, bool Issend)
         {
-            string[] ary = null;
-            foreach (string str in gainlist)
-            {
-                if (Array.IndexOf(str.TrimEnd(',').Split(','), dc.Name) >= 0)
-                {
-                    ary = str.TrimEnd(',').Split(',');
-                    break;
-                }
-            }
+            string[] ary = GetGroup(dc.Name);
             if (ary == null) return;
             foreach (string str in ary)
             {
@@ -263,6 +255,19 @@ namespace AppClient
                 }
             }
 
+        }
+
+        /// <summary>
+        /// 通道所在联动组的成员（按完整通道名匹配）；不在任何组时为 null
+        /// </summary>
+        private string[] GetGroup(string chn)
+        {
+            foreach (string str in gainlist)
+            {
+                string[] ary = str.TrimEnd(',').Split(',');
+                if (Array.IndexOf(ary, chn) >= 0) return ary;
+            }
+            return null;
         }
 
         private void DspVuRefresh(string key)
@@ -311,15 +316,7 @@ namespace AppClient
             this.tm.Enabled = false;
             DevMess dm = _dr["mess"] as DevMess;
             FrameBuild.BuildFrame(_dr, dm.GainList[tm.Channel], 5, false);
-            string[] ary = null;
-            foreach (string str in gainlist)
-            {
-                if (Array.IndexOf(str.TrimEnd(',').Split(','), tm.Channel) >= 0)
-                {
-                    ary = str.TrimEnd(',').Split(',');
-                    break;
-                }
-            }
+            string[] ary = GetGroup(tm.Channel);
             CSysMess.IsReadVu = true;
             if (ary == null) return;
             foreach (string str in ary)
